@@ -1,0 +1,13 @@
+using UnityEngine;
+
+//If the speaker icon is clicked load the version without sound
+[System.Serializable]
+public class MusicON : MonoBehaviour
+{
+	public virtual void OnMouseDown()
+	{
+		MusicGlobal.musicon = 0;
+		GameObject speaker = Instantiate(Resources.Load("Sprites/Buttons/MusicOff", typeof(GameObject))) as GameObject;
+		Destroy(gameObject);
+	}
+}

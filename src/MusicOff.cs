@@ -1,0 +1,13 @@
+using UnityEngine;
+
+//If the speaker icon is clicked : if it has sound it will change, if it doesnt it wont change.
+[System.Serializable]
+public class MusicOff : MonoBehaviour
+{
+	public virtual void OnMouseDown()
+	{
+		MusicGlobal.musicon = 1;
+		GameObject speaker = Instantiate(Resources.Load("Sprites/Buttons/MusicOn", typeof(GameObject))) as GameObject;
+		Destroy(gameObject);
+	}
+}

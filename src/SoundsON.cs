@@ -1,0 +1,13 @@
+using UnityEngine;
+
+//If the speaker icon is clicked load the version without sound
+[System.Serializable]
+public class SoundsON : MonoBehaviour
+{
+	public virtual void OnMouseDown()
+	{
+		MusicGlobal.soundfxon = 0;
+		GameObject spin = Instantiate(Resources.Load("Sprites/Buttons/SoundOff", typeof(GameObject))) as GameObject;
+		Destroy(gameObject);
+	}
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+//If the speaker icon is clicked : if it has sound it will change, if it doesnt it wont change.
+[System.Serializable]
+public class SoundsOff : MonoBehaviour
+{
+	public virtual void OnMouseDown()
+	{
+		MusicGlobal.soundfxon = 1;
+		GameObject spin = Instantiate(Resources.Load("Sprites/Buttons/SoundOn", typeof(GameObject))) as GameObject;
+		Destroy(gameObject);
+	}
+}
