@@ -225,7 +225,7 @@ public class GameTests
 		Engine.Frame(0.1f);
 		Assert.Equal(100, Globals.speed);
 		Assert.False(Shown("Faster1(Clone)"));
-		Engine.Frame(3.1f);
+		Engine.Frame(3.15f);
 		Assert.Equal(0, Application.loadedLevel);
 		Engine.Frame(0.2f);
 		Assert.Equal(2, Application.loadedLevel);

@@ -10,13 +10,13 @@ namespace UnityEngine
 		internal static List<GameObject> scene = new List<GameObject>();
 		internal static List<MonoBehaviour> added = new List<MonoBehaviour>();//not yet awake
 		static List<Routine> routines = new List<Routine>();
-		static float now;
+		static double now;
 
 		class Routine
 		{
 			public MonoBehaviour owner;
 			public IEnumerator steps;
-			public float due;
+			public double due;
 		}
 
 		//advances the time, wakes and starts what was added since the last frame, updates the scene, resumes the coroutines that are due
