@@ -7,7 +7,7 @@ public class MusicON : MonoBehaviour
 	public virtual void OnMouseDown()
 	{
 		MusicGlobal.musicon = 0;
-		GameObject speaker = Instantiate(Resources.Load("Sprites/Buttons/MusicOff", typeof(GameObject))) as GameObject;
+		Instantiate(Resources.Load("Sprites/Buttons/MusicOff", typeof(GameObject)));
 		Destroy(gameObject);
 	}
 }

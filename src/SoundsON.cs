@@ -7,7 +7,7 @@ public class SoundsON : MonoBehaviour
 	public virtual void OnMouseDown()
 	{
 		MusicGlobal.soundfxon = 0;
-		GameObject spin = Instantiate(Resources.Load("Sprites/Buttons/SoundOff", typeof(GameObject))) as GameObject;
+		Instantiate(Resources.Load("Sprites/Buttons/SoundOff", typeof(GameObject)));
 		Destroy(gameObject);
 	}
 }

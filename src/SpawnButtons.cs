@@ -8,19 +8,19 @@ public class SpawnButtons : MonoBehaviour
 	{
 		if (MusicGlobal.musicon == 1)
 		{
-			GameObject speaker = Instantiate(Resources.Load("Sprites/Buttons/MusicOn", typeof(GameObject))) as GameObject;
+			Instantiate(Resources.Load("Sprites/Buttons/MusicOn", typeof(GameObject)));
 		}
 		if (MusicGlobal.musicon == 0)
 		{
-			GameObject speaker2 = Instantiate(Resources.Load("Sprites/Buttons/MusicOff", typeof(GameObject))) as GameObject;
+			Instantiate(Resources.Load("Sprites/Buttons/MusicOff", typeof(GameObject)));
 		}
 		if (MusicGlobal.soundfxon == 1)
 		{
-			GameObject spin = Instantiate(Resources.Load("Sprites/Buttons/SoundOn", typeof(GameObject))) as GameObject;
+			Instantiate(Resources.Load("Sprites/Buttons/SoundOn", typeof(GameObject)));
 		}
 		if (MusicGlobal.soundfxon == 0)
 		{
-			GameObject spin2 = Instantiate(Resources.Load("Sprites/Buttons/SoundOff", typeof(GameObject))) as GameObject;
+			Instantiate(Resources.Load("Sprites/Buttons/SoundOff", typeof(GameObject)));
 		}
 	}
 }

@@ -6,7 +6,7 @@ public class TouchPlane : MonoBehaviour
 {
 	public virtual void OnMouseDown()
 	{
-		GameObject exp = Instantiate(Resources.Load("Sprites/PlaneCrash", typeof(GameObject)), GameObject.Find("Plane").transform.position, Quaternion.identity) as GameObject;
+		Instantiate(Resources.Load("Sprites/PlaneCrash", typeof(GameObject)), GameObject.Find("Plane").transform.position, Quaternion.identity);
 		Destroy(gameObject);
 	}
 }

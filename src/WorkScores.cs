@@ -85,14 +85,14 @@ public class WorkScores : MonoBehaviour
 		if (Globals.lives == 2)
 		{
 			Destroy(GameObject.Find("Badge3"));
-			GameObject shot = Instantiate(Resources.Load("Sprites/Scores/Badge3Shot", typeof(GameObject))) as GameObject;
+			Instantiate(Resources.Load("Sprites/Scores/Badge3Shot", typeof(GameObject)));
 		}
 		if (Globals.lives == 1)
 		{
 			Destroy(GameObject.Find("Badge3"));
 			Destroy(GameObject.Find("Badge2"));
-			GameObject shot2 = Instantiate(Resources.Load("Sprites/Scores/Badge3Shot", typeof(GameObject))) as GameObject;
-			GameObject shot3 = Instantiate(Resources.Load("Sprites/Scores/Badge2Shot", typeof(GameObject))) as GameObject;
+			Instantiate(Resources.Load("Sprites/Scores/Badge3Shot", typeof(GameObject)));
+			Instantiate(Resources.Load("Sprites/Scores/Badge2Shot", typeof(GameObject)));
 		}
 		if (Globals.lives == 0)
 		{
@@ -100,9 +100,9 @@ public class WorkScores : MonoBehaviour
 			Destroy(GameObject.Find("Badge3"));
 			Destroy(GameObject.Find("Badge2"));
 			Destroy(GameObject.Find("Badge1"));
-			GameObject shot4 = Instantiate(Resources.Load("Sprites/Scores/Badge3Shot", typeof(GameObject))) as GameObject;
-			GameObject shot5 = Instantiate(Resources.Load("Sprites/Scores/Badge2Shot", typeof(GameObject))) as GameObject;
-			GameObject shot6 = Instantiate(Resources.Load("Sprites/Scores/Badge1Shot", typeof(GameObject))) as GameObject;
+			Instantiate(Resources.Load("Sprites/Scores/Badge3Shot", typeof(GameObject)));
+			Instantiate(Resources.Load("Sprites/Scores/Badge2Shot", typeof(GameObject)));
+			Instantiate(Resources.Load("Sprites/Scores/Badge1Shot", typeof(GameObject)));
 			StartCoroutine(backtomenu()); //if player has lost all lives - back to menu
 		}
 	}
@@ -218,7 +218,7 @@ public class WorkScores : MonoBehaviour
 			leveltextPgui.Commit();
 			if (once == 0)
 			{
-				GameObject pass = Instantiate(Resources.Load("Sprites/Results/LevelPassed", typeof(GameObject))) as GameObject;
+				Instantiate(Resources.Load("Sprites/Results/LevelPassed", typeof(GameObject)));
 				once = 1;
 			}
 			totalscoregui.text = Globals.totalscore.ToString();
@@ -237,7 +237,7 @@ public class WorkScores : MonoBehaviour
 			leveltextFgui.Commit();
 			if (once == 0)
 			{
-				GameObject fail = Instantiate(Resources.Load("Sprites/Results/LevelFailed", typeof(GameObject))) as GameObject;
+				Instantiate(Resources.Load("Sprites/Results/LevelFailed", typeof(GameObject)));
 				once = 1;
 			}
 			totalscoregui.text = Globals.totalscore.ToString();
@@ -266,7 +266,7 @@ public class WorkScores : MonoBehaviour
 			Globals.videolength = 5;//longest speed graphic video
 			if (fastonce == 0)
 			{
-				GameObject speedup1 = Instantiate(Resources.Load("Sprites/Faster/Faster1", typeof(GameObject))) as GameObject;
+				Instantiate(Resources.Load("Sprites/Faster/Faster1", typeof(GameObject)));
 				fastonce = 1;
 			}
 		}
@@ -277,7 +277,7 @@ public class WorkScores : MonoBehaviour
 			Globals.videolength = (int)speedvideo3;//lengthiest speed graphic video
 			if (fastonce == 0)
 			{
-				GameObject speedup2 = Instantiate(Resources.Load("Sprites/Faster/Faster2", typeof(GameObject))) as GameObject;
+				Instantiate(Resources.Load("Sprites/Faster/Faster2", typeof(GameObject)));
 				fastonce = 1;
 			}
 		}
@@ -288,7 +288,7 @@ public class WorkScores : MonoBehaviour
 			Globals.videolength = (int)speedvideo3;
 			if (fastonce == 0)
 			{
-				GameObject speedup3 = Instantiate(Resources.Load("Sprites/Faster/Faster3", typeof(GameObject))) as GameObject;
+				Instantiate(Resources.Load("Sprites/Faster/Faster3", typeof(GameObject)));
 				fastonce = 1;
 			}
 		}
@@ -299,7 +299,7 @@ public class WorkScores : MonoBehaviour
 			Globals.videolength = (int)speedvideo3;
 			if (fastonce == 0)
 			{
-				GameObject speedup4 = Instantiate(Resources.Load("Sprites/Faster/Faster4", typeof(GameObject))) as GameObject;
+				Instantiate(Resources.Load("Sprites/Faster/Faster4", typeof(GameObject)));
 				fastonce = 1;
 			}
 		}
@@ -310,7 +310,7 @@ public class WorkScores : MonoBehaviour
 			Globals.videolength = (int)speedvideo7;
 			if (fastonce == 0)
 			{
-				GameObject speedup5 = Instantiate(Resources.Load("Sprites/Faster/Faster5", typeof(GameObject))) as GameObject;
+				Instantiate(Resources.Load("Sprites/Faster/Faster5", typeof(GameObject)));
 				fastonce = 1;
 			}
 		}
@@ -321,7 +321,7 @@ public class WorkScores : MonoBehaviour
 			Globals.videolength = (int)speedvideo7;
 			if (fastonce == 0)
 			{
-				GameObject speedup6 = Instantiate(Resources.Load("Sprites/Faster/Faster6", typeof(GameObject))) as GameObject;
+				Instantiate(Resources.Load("Sprites/Faster/Faster6", typeof(GameObject)));
 				fastonce = 1;
 			}
 		}
@@ -332,7 +332,7 @@ public class WorkScores : MonoBehaviour
 			Globals.videolength = (int)speedvideo10;
 			if (fastonce == 0)
 			{
-				GameObject speedup7 = Instantiate(Resources.Load("Sprites/Faster/Faster7", typeof(GameObject))) as GameObject;
+				Instantiate(Resources.Load("Sprites/Faster/Faster7", typeof(GameObject)));
 				fastonce = 1;
 			}
 		}
