@@ -2,7 +2,6 @@ using System.Collections;
 using UnityEngine;
 
 //plays a level winning sound on a delay Level 2
-[System.Serializable]
 public class L2WinSound : MonoBehaviour
 {
 	public virtual IEnumerator Start()

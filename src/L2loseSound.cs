@@ -2,7 +2,6 @@ using System.Collections;
 using UnityEngine;
 
 //plays a level losing sound on a delay Level 2
-[System.Serializable]
 public class L2loseSound : MonoBehaviour
 {
 	public virtual IEnumerator Start()

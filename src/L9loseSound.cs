@@ -2,7 +2,6 @@ using System.Collections;
 using UnityEngine;
 
 //plays a level losing sound on a delay Level 9
-[System.Serializable]
 public class L9loseSound : MonoBehaviour
 {
 	public virtual IEnumerator Start()

@@ -2,7 +2,6 @@ using UnityEngine;
 
 //loses level if it hits the collider
 //Controls speed of backgrounds
-[System.Serializable]
 public class MoveTime : MonoBehaviour
 {
 	public virtual void Update()

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 //If the speaker icon is clicked load the version without sound
-[System.Serializable]
 public class MusicON : MonoBehaviour
 {
 	public virtual void OnMouseDown()

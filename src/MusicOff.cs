@@ -1,7 +1,6 @@
 using UnityEngine;
 
 //If the speaker icon is clicked : if it has sound it will change, if it doesnt it wont change.
-[System.Serializable]
 public class MusicOff : MonoBehaviour
 {
 	public virtual void OnMouseDown()

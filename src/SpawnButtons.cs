@@ -1,7 +1,6 @@
 using UnityEngine;
 
 //Makes the buttons appear, showing whether the sound is on- and also as the last version clicked on
-[System.Serializable]
 public class SpawnButtons : MonoBehaviour
 {
 	public virtual void Awake()

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 //The plane explodes when touched/clicked
-[System.Serializable]
 public class TouchPlane : MonoBehaviour
 {
 	public virtual void OnMouseDown()

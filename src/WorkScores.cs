@@ -2,7 +2,6 @@ using System.Collections;
 using UnityEngine;
 
 //Keeps score of lvl's performance and passes it on to the next lvl
-[System.Serializable]
 public class WorkScores : MonoBehaviour
 {
 	public tk2dSpriteAnimator RanksAnimSet;

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class ad : MonoBehaviour
 {
 	private Vector3 screenPoint;
